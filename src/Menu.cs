@@ -49,9 +49,6 @@ public class Menu : MonoBehaviour {
 	/// </summary>
 	public void fxChanged() 
 	{	
-		// The WritePrefs() function will permanently save the sound levels.
-		WritePrefs();
-
 		// Call the PlayOneShot() function to play a test clip when the slider is changed.
 		auSource.PlayOneShot(testClip, 1.0f);
 
@@ -60,10 +57,13 @@ public class Menu : MonoBehaviour {
 
 		// Change the actual volume of the fx audio.
 		SetFxVolume(fxVolume);
+
+		// The WritePrefs() function will permanently save the sound levels.
+		WritePrefs();
 	}
 
 	/// <summary>
-	/// The music level is stored only when WritePrefs runs.
+	/// Hooked to the music slider. The new level is saved at once, as the effects level is.
 	/// </summary>
 	public void musicChanged() 
 	{
@@ -72,6 +72,9 @@ public class Menu : MonoBehaviour {
 
 		// Change the actual volume of the music audio.
 		SetMusicVolume(musicVolume);
+
+		// The WritePrefs() function will permanently save the sound levels.
+		WritePrefs();
 	}
 
 	public void GoBack() 

@@ -11,4 +11,12 @@ public class StartSceneTests {
 		Assert.Contains("scene FlappyMask", Play.Run("click Start"));
 		Assert.Equal("FlappyMask", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void VolumesSetOnTheSlidersAreTheOnesTheNextSceneApplies() {
+		Play.Begin();
+		Play.Run("click Options", "slide FxVolume -20", "slide MusicVolume -45");
+		Assert.Contains("scene FlappyMask", Play.Run("click Start"));
+		Assert.Contains("mixer musicParam -80\nmixer fxParam -20\n", Play.Run("wait 0.1"));
+	}
 }
