@@ -52,15 +52,21 @@ namespace UnityEngine {
 			building = true;
 			scenes[index].build();
 			building = false;
+			StartAll();
+		}
+
+		// Start runs once on each behaviour of an active object, before its first Update.
+		static void StartAll() {
+			foreach (MonoBehaviour behaviour in Behaviours().Where(b => !b.started)) {
+				behaviour.started = true;
+				behaviour.Send("Start");
+			}
 		}
 
 		public static void Frame(float dt) {
 			time += dt;
 			deltaTime = dt;
-			foreach (MonoBehaviour behaviour in Behaviours().Where(b => !b.started)) {
-				behaviour.started = true;
-				behaviour.Send("Start");
-			}
+			StartAll();
 			Physics(dt);
 			foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.started)) {
 				behaviour.Send("Update");
