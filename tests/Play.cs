@@ -17,6 +17,14 @@ static class Play {
 		return Take();
 	}
 
+	// What the player printed, given this input.
+	public static string Main(string input) {
+		Console.SetOut(output);
+		Console.SetIn(new StringReader(input));
+		Program.Main();
+		return Take();
+	}
+
 	// What the commands printed.
 	public static string Run(params string[] commands) {
 		foreach (string command in commands) {
@@ -33,6 +41,14 @@ static class Play {
 
 	public static GameObject Find(string name) {
 		return Engine.Objects.Last(o => o.name == name && o.activeInHierarchy);
+	}
+
+	// Out of the obstacles' way, where it neither falls nor dies.
+	public static void KeepHeroAloft() {
+		Rigidbody2D body = Get<Rigidbody2D>("hero");
+		body.gravityScale = 0;
+		body.velocity = new Vector3(0, 0, 0);
+		body.transform.position = new Vector3(20, 0, 0);
 	}
 
 	public static T Get<T>(string name) where T : Component {
