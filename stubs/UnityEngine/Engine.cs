@@ -21,6 +21,7 @@ namespace UnityEngine {
 
 		public static IReadOnlyList<GameObject> Objects => objects;
 
+		// As a fresh start of the program: no scenes, no objects, no prefs, time 0.
 		public static void Reset() {
 			scenes.Clear();
 			Load(-1);
@@ -44,6 +45,7 @@ namespace UnityEngine {
 			invokes.Clear();
 			destroyed.Clear();
 			touching.Clear();
+			// -1 only unloads.
 			if (index < 0) {
 				return;
 			}
