@@ -109,11 +109,10 @@ public static class Program {
 		return slider;
 	}
 
-	static Collider2D MakeBox(GameObject o, float y, float width, float height) {
+	static void MakeBox(GameObject o, float y, float width, float height) {
 		Collider2D box = o.AddComponent<Collider2D>();
 		box.offset = new Vector3(0, y, 0);
 		box.size = new Vector3(width, height, 0);
-		return box;
 	}
 
 	static void MakeLoadPrefs() {
