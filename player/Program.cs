@@ -33,8 +33,8 @@ public static class Program {
 		obstacle = MakeObstacle();
 		Engine.AddScene("start", BuildStart);
 		Engine.AddScene("FlappyMask", BuildFlappyMask);
-		Engine.AddScene("instruction_scene", () => MakeButton("Back", 0, -3).AddComponent<back_Script>());
-		Engine.AddScene("Credits", () => MakeButton("Back", 0, -3).AddComponent<back_Script>());
+		Engine.AddScene("instruction_scene", BuildBackOnly);
+		Engine.AddScene("Credits", BuildBackOnly);
 		Engine.Load(0);
 		Engine.Frame(frame);
 		Print();
@@ -179,6 +179,10 @@ public static class Program {
 		toggle.openSound = open;
 		toggle.closeSound = close;
 		options.GetComponent<Button>().onClick.AddListener(toggle.ActivateMenu);
+	}
+
+	static void BuildBackOnly() {
+		MakeButton("Back", 0, -3).AddComponent<back_Script>();
 	}
 
 	static void BuildFlappyMask() {

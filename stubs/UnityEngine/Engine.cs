@@ -123,11 +123,10 @@ namespace UnityEngine {
 		}
 
 		static void Tell((Collider2D a, Collider2D b) pair, string message) {
-			foreach (MonoBehaviour script in pair.a.gameObject.components.OfType<MonoBehaviour>().ToList()) {
-				script.Send(message, pair.b);
-			}
-			foreach (MonoBehaviour script in pair.b.gameObject.components.OfType<MonoBehaviour>().ToList()) {
-				script.Send(message, pair.a);
+			foreach ((Collider2D to, Collider2D other) in new[] { pair, (pair.b, pair.a) }) {
+				foreach (MonoBehaviour script in to.gameObject.components.OfType<MonoBehaviour>().ToList()) {
+					script.Send(message, other);
+				}
 			}
 		}
 	}
