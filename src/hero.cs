@@ -71,6 +71,7 @@ public class hero : MonoBehaviour {
 		if (other.gameObject.tag == "ground"){
 			if (!isDead){
 				isDead = true;
+				isGrounded = true;
 				aSource.PlayOneShot(deathSound);
 				Text tM = pointText.gameObject.GetComponent<Text>();
 				// The score lives in the on-screen text, and int.Parse throws unless it is a plain
