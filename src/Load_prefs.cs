@@ -37,7 +37,7 @@ public class Load_prefs : MonoBehaviour {
 		}
 	}
 
-	private void SetMusicVolume(float fxVolume) 
+	private void SetMusicVolume(float musicVolume) 
 	{
 		// If the volume is -40 or less then we'll set the volume to -80, which in this case is mute.
 		if (musicVolume <= -40.0f)

@@ -153,7 +153,7 @@ public class Menu : MonoBehaviour {
 		}
 	}
 
-	private void SetMusicVolume(float fxVolume) 
+	private void SetMusicVolume(float musicVolume) 
 	{
 		// If the volume is -40 or less then we'll set the volume to -80, which in this case is mute.
 		if (musicVolume <= -40.0f)
